@@ -18,6 +18,11 @@ namespace OpenAndParseFile
             strBuffer = File.ReadAllText(strPath);
             ListPersons = ParseData(strBuffer);
 
+            foreach (var item in ListPersons)
+            {
+                Console.WriteLine(string.Join(",", item.Reg, item.FirstName, item.LastName, item.Gender, item.Country, item.Age, item.Date.ToString("yyyy-MM-dd"), item.Id));
+            }
+
         }
         static List<Person> ParseData(string strBuffer)
         {
