@@ -28,8 +28,7 @@ namespace OpenAndParseFile
         {
             List<Person> result = new List<Person>();
 
-            // Any "\r" before each "\n" stays at the end of that line's last field.
-            string[] ArrayRecords = strBuffer.Split("\n");
+            string[] ArrayRecords = strBuffer.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
 
             foreach (var item in ArrayRecords)
             {
@@ -71,9 +70,10 @@ namespace OpenAndParseFile
                                 personItem.Age = valInt;
                                 break;
                             case 6:
-                                // On failure TryParse writes DateTime.MinValue into valDateTime,
-                                // so the 1900-01-01 starting value never reaches Date.
-                                DateTime.TryParse(ArrayFields[i], out valDateTime);
+                                if (DateTime.TryParse(ArrayFields[i], out DateTime valParsed))
+                                {
+                                    valDateTime = valParsed;
+                                }
                                 personItem.Date = valDateTime;
                                 break;
                             case 7:
@@ -85,8 +85,6 @@ namespace OpenAndParseFile
 
                 }
 
-                // Every line adds a record, including a blank one, such as after a trailing
-                // newline. A blank line gives a Person with only default values.
                 result.Add(personItem);
             }
 

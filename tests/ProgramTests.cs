@@ -34,5 +34,13 @@ namespace OpenAndParseFile.Tests
 
             Assert.Equal(new[] { "1,Ann,Lee,F,UK,34,1990-05-01,7", "2,Bob,Ray,M,US,41,1985-11-23,8" }, lines);
         }
+
+        [Fact]
+        public void SkipsLineEndsAndBlankLinesAndKeepsDefaultsOfBadFields()
+        {
+            string[] lines = RunOn("1,Ann,Lee,F,UK,34,1990-05-01,7\r\n2,Bob,,M,US,x,notadate,8,extra\r\n\r\n3,Cy\r\n");
+
+            Assert.Equal(new[] { "1,Ann,Lee,F,UK,34,1990-05-01,7", "2,Bob,,M,US,0,1900-01-01,8", "3,Cy,,,,0,0001-01-01,0" }, lines);
+        }
     }
 }
