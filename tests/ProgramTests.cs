@@ -22,6 +22,7 @@ namespace OpenAndParseFile.Tests
             {
                 string strOutput = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
+                Directory.Delete(strFolder, true);
                 Assert.Equal(0, process.ExitCode);
                 return strOutput.Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
             }
