@@ -39,7 +39,7 @@ namespace OpenAndParseFile
                 for (int i = 0; i < ArrayFields.Length; i++)
                 {
                     // An empty field is skipped, so that property keeps the default set by Person.
-                    if (!string.IsNullOrEmpty(ArrayFields[i].ToString()))
+                    if (!string.IsNullOrEmpty(ArrayFields[i]))
                     {
                         int valInt = 0;
                         DateTime valDateTime = new DateTime(1900,1,1);
